@@ -137,7 +137,7 @@ namespace UnityEngine
     {
         internal static int frame;
         internal static List<(int frame, MonoBehaviour target, string method)> invokes = new();
-        internal static HashSet<(Collider2D, Collider2D)> touching = new();
+        static HashSet<(Collider2D, Collider2D)> touching = new();
 
         static List<T> Live<T>() where T : Component =>
             GameObject.scene.Where(g => g != null && g.activeSelf).SelectMany(g => g.components.OfType<T>()).ToList();
@@ -194,7 +194,6 @@ namespace UnityEngine.SceneManagement
             GameObject.scene.ForEach(Object.Destroy);
             GameObject.scene.Clear();
             Engine.invokes.Clear();
-            Engine.touching.Clear();
             activeScene = sceneName;
         }
     }
