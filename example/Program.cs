@@ -11,7 +11,7 @@ public static class Program
     public static GameObject player, monstro;
     static string built;
     static Menu1 menu;
-    static GameObject visao;
+    static Areavision visao;
     static GameObject[] shown, chaves, portas;
 
     public static void Main()
@@ -23,7 +23,7 @@ public static class Program
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            var words = line.Split(' ');
             if (words.Length == 3)
             {
                 Input.axes["Horizontal"] = float.Parse(words[0]);
@@ -72,8 +72,8 @@ public static class Program
         monstro.AddComponent<Rigidbody2D>();
         monstro.AddComponent<Animator>();
         monstro.AddComponent<SpriteRenderer>();
-        visao = Put("Areavision", "", 6, 6, 4);
-        monstro.AddComponent<ControleKpeta>().detecsao = monstro.AddComponent<seguirP>().detecsao = visao.AddComponent<Areavision>();
+        visao = Put("Areavision", "", 6, 6, 4).AddComponent<Areavision>();
+        monstro.AddComponent<ControleKpeta>().detecsao = monstro.AddComponent<seguirP>().detecsao = visao;
         Show(mover, "mensagemUI Acabou Final FinalT Susto");
     }
 
@@ -104,7 +104,7 @@ public static class Program
         if (built == "Menu") return $"scene=Menu shown=[{names}]";
         return $"scene=Jogo player={At(player)} Mover={player.GetComponent<Animator>().GetInteger("Mover")} " +
             $"monstro={At(monstro)} Movers={monstro.GetComponent<Animator>().GetInteger("Movers")} " +
-            $"visto={visao.GetComponent<Areavision>().detectOBJ.Count} chaves={chaves.Count(g => g != null)} " +
+            $"visto={visao.detectOBJ.Count} chaves={chaves.Count(g => g != null)} " +
             $"portas={portas.Count(g => g != null)} som={player.GetComponent<AudioSource>().isPlaying} shown=[{names}]";
     }
 

@@ -15,7 +15,7 @@ namespace UnityEngine
         public static Vector2 right => new Vector2(1, 0);
         public static Vector2 up => new Vector2(0, 1);
         public float magnitude => MathF.Sqrt(x * x + y * y);
-        public Vector2 normalized => magnitude > 0 ? this * (1 / magnitude) : this;
+        public Vector2 normalized => this * (1 / magnitude);
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
@@ -115,10 +115,7 @@ namespace UnityEngine
         public void Play() => isPlaying = true;
     }
 
-    public class Collider2D : Component
-    {
-        public float radius = 0.5f;
-    }
+    public class Collider2D : Component { public float radius = 0.5f; }
 
     public static class Input
     {
@@ -128,7 +125,6 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time => Engine.frame * fixedDeltaTime;
         public static float deltaTime => fixedDeltaTime;
         public static float fixedDeltaTime => 0.02f;
     }
@@ -139,7 +135,7 @@ namespace UnityEngine
         internal static List<(int frame, MonoBehaviour target, string method)> invokes = new();
         static HashSet<(Collider2D, Collider2D)> touching = new();
 
-        static List<T> Live<T>() where T : Component =>
+        static List<T> Live<T>() =>
             GameObject.scene.Where(g => g != null && g.activeSelf).SelectMany(g => g.components.OfType<T>()).ToList();
 
         static void Send(Component target, string message, params object[] args)
@@ -147,9 +143,6 @@ namespace UnityEngine
             if (target != null)
                 target.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(target, args);
         }
-
-        static void Trigger(Collider2D to, Collider2D other, string message) =>
-            to.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(b => Send(b, message, other));
 
         public static void Frame()
         {
@@ -166,18 +159,16 @@ namespace UnityEngine
                 if (invokes.Remove(invoke)) Send(invoke.target, invoke.method);
 
             var colliders = Live<Collider2D>();
-            for (int i = 0; i < colliders.Count; i++)
-                for (int j = i + 1; j < colliders.Count; j++)
+            foreach (var a in colliders)
+                foreach (var b in colliders)
                 {
-                    Collider2D a = colliders[i], b = colliders[j];
                     if (a == null || b == null || a.gameObject == b.gameObject) continue;
                     Vector2 apart = a.transform.position - b.transform.position;
                     bool overlap = apart.magnitude < a.radius + b.radius;
                     if (overlap == touching.Contains((a, b))) continue;
-                    string message = overlap ? "OnTriggerEnter2D" : "OnTriggerExit2D";
                     if (!touching.Add((a, b))) touching.Remove((a, b));
-                    Trigger(a, b, message);
-                    Trigger(b, a, message);
+                    foreach (var behaviour in a.gameObject.components.OfType<MonoBehaviour>().ToList())
+                        Send(behaviour, overlap ? "OnTriggerEnter2D" : "OnTriggerExit2D", b);
                 }
         }
     }
