@@ -77,7 +77,7 @@ public class JobTests
     {
         var lines = Play("jogar", "0 0 724", "0 0 10");
         Assert.Contains("monstro=(34.96, 34.96)", lines[1]);
-        Assert.Contains("monstro=(34.28, 35.36)", lines[2]);
+        Assert.Contains("monstro=(34.28, 35.36) Movers=1 ", lines[2]);
 
         var body = Program.monstro.GetComponent<Rigidbody2D>();
         body.linearVelocity = new Vector2(30, 40);
@@ -91,7 +91,7 @@ public class JobTests
         var lines = Play("jogar", "1 1 46", "1 1 1", "0 0 10", "-1 -1 40");
         Assert.Contains("monstro=(7.84, 7.84) Movers=3 visto=0 ", lines[1]);
         Assert.Contains("monstro=(7.88, 7.88) Movers=3 visto=1 ", lines[2]);
-        Assert.Contains("monstro=(7.17, 7.17) Movers=0 visto=1 ", lines[3]);
+        Assert.Contains("monstro=(7.17, 7.17) Movers=1 visto=1 ", lines[3]);
         Assert.Contains("visto=0 ", lines[4]);
     }
 
@@ -99,6 +99,6 @@ public class JobTests
     public void DemonScaresThePlayer()
     {
         var lines = Play("jogar", "1 1 48", "0 0 33");
-        Assert.Contains("monstro=(30.00, 30.00) Movers=0 visto=1 chaves=4 portas=4 som=True shown=[Susto]", lines[2]);
+        Assert.Contains("monstro=(30.00, 30.00) Movers=1 visto=1 chaves=4 portas=4 som=True shown=[Susto]", lines[2]);
     }
 }

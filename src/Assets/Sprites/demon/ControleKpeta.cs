@@ -37,7 +37,8 @@ public class ControleKpeta : MonoBehaviour
            transform.Translate(Vector2.up  * direcaoY * velocidade * Time.deltaTime);
         }
 
-        direção = new Vector2(Input.GetAxisRaw("Horizontal"), Input.GetAxisRaw("Vertical"));
+        direção = detecsao.detectOBJ.Count == 0 ? new Vector2(direcaoR, direcaoY)
+            : (Vector2)(detecsao.detectOBJ[0].transform.position - transform.position);
         
 
         if (direção.x < 0)
