@@ -38,7 +38,7 @@ public class ControleKpeta : MonoBehaviour
         }
 
         direção = detecsao.detectOBJ.Count == 0 ? new Vector2(direcaoR, direcaoY)
-            : (Vector2)(detecsao.detectOBJ[0].transform.position - transform.position);
+            : detecsao.detectOBJ[0].transform.position - transform.position;
         
 
         if (direção.x < 0)
